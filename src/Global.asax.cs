@@ -17,7 +17,7 @@ namespace ShopPrice
             routes.MapRoute(
                 "Root",
                 "", // Matches the root URL
-                new { controller = "Price", action = "Search", id = "" }
+                new { controller = "ShopUnit", action = "SearchUnit", id = "" }
             );
         }
 

@@ -14,7 +14,7 @@ namespace ShopPrice.Helper
             img.MergeAttribute("alt", altText);
             img.MergeAttribute("title", titleText);
 
-            string html = helper.ActionLink("[replaceme]", actionName, routeValues, ajaxOptions);
+            string html = helper.ActionLink("[replaceme]", actionName, routeValues, ajaxOptions).ToString();
 
             return html.Replace("[replaceme]", img.ToString(TagRenderMode.SelfClosing));
         }
@@ -26,7 +26,7 @@ namespace ShopPrice.Helper
             img.MergeAttribute("src", imageUrl);
             img.MergeAttribute("alt", altText);
 
-            string html = helper.ActionLink("[replaceme]", actionName, routeValues, ajaxOptions);
+            string html = helper.ActionLink("[replaceme]", actionName, routeValues, ajaxOptions).ToString();
 
             return html.Replace("[replaceme]", img.ToString(TagRenderMode.SelfClosing));
         }
@@ -39,7 +39,7 @@ namespace ShopPrice.Helper
             img.MergeAttribute("alt", altText);
             img.MergeAttribute("title", titleText);
 
-            string html = helper.ActionLink("[replaceme]", actionName);
+            string html = helper.ActionLink("[replaceme]", actionName).ToString();
 
             return html.Replace("[replaceme]", img.ToString(TagRenderMode.SelfClosing));
         }
@@ -54,7 +54,7 @@ namespace ShopPrice.Helper
 
             if (null != routeValues)
             {
-                var html = helper.ActionLink("[replaceme]", actionName, routeValues);
+                var html = helper.ActionLink("[replaceme]", actionName, routeValues).ToString();
                 return html.Replace("[replaceme]", img.ToString(TagRenderMode.SelfClosing));
             }
             else
@@ -73,7 +73,7 @@ namespace ShopPrice.Helper
 
             if (null != routeValues)
             {
-                var html = helper.ActionLink("[replaceme]", actionName, routeValues, htmlAttributes);
+                var html = helper.ActionLink("[replaceme]", actionName, routeValues, htmlAttributes).ToString();
                 return html.Replace("[replaceme]", img.ToString(TagRenderMode.SelfClosing));
             }
             else
