@@ -80,7 +80,7 @@ namespace ShopPrice.Controllers
         public ActionResult SearchByPY(string q)
         {
             List<Shop_Unit> list = Shop_Unit_GL.GetListByPY(q);
-            return Json(list);
+            return Json(list, JsonRequestBehavior.AllowGet);
         }
         public ActionResult Edit([Bind(Prefix = "E")] Shop_Unit shopUnit)
         {

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -55,6 +56,14 @@ namespace ShopPrice.Tests
             HttpResponseMessage response = client.PostAsync(url, new FormUrlEncodedContent(form)).Result;
             response.EnsureSuccessStatusCode();
             return response.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>
+        /// The last page of the unit list, which holds the unit added last
+        /// </summary>
+        public string LastPage()
+        {
+            return Get("ShopUnit.mvc/SearchUnit/" + Regex.Match(Get(""), "共(\\d+)页").Groups[1].Value);
         }
 
         public void Dispose()

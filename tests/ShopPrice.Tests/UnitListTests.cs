@@ -18,12 +18,11 @@ namespace ShopPrice.Tests
                 Assert.Equal("true", site.Post("ShopUnit.mvc/AddShopUnit", "Unit", "列表" + i + "号", "Position", "一楼"));
 
             string home = site.Get("");
-            Assert.Contains("列表1号", home);
+            Assert.Equal(10, Regex.Matches(home, "<tr>\\s*<td>").Count);
             Assert.DoesNotContain("列表11号", home);
             Assert.Contains("<a href=\"/ShopUnit.mvc/SearchUnit/2\">", home);
-            string pages = Regex.Match(home, "第1页/共(\\d+)页").Groups[1].Value;
 
-            string last = site.Get("ShopUnit.mvc/SearchUnit/" + pages);
+            string last = site.LastPage();
             Assert.Contains("列表11号", last);
             Assert.Contains("LB11H", last);
             Assert.Contains("<a href=\"/ShopUnit.mvc/SearchUnit/1\">", last);

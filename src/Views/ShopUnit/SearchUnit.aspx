@@ -9,6 +9,8 @@
 </head>
 <body>
     <h1>商铺单位</h1>
+    <%= Html.ActionLink("添加单位", "AddShopUnit") %>
+    <form action="<%= Url.Action("SearchByPY") %>" method="get">拼音首字母 <input name="q" /> <input type="submit" value="拼音查询" /></form>
     <div id="divupdate"><% Html.RenderPartial("list", Model); %></div>
 </body>
 </html>
