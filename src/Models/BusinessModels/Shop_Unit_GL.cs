@@ -15,6 +15,13 @@ namespace ShopPrice.Models.BusinessModels
         private const string Where = " WHERE (@p0 IS NULL OR Unit LIKE '%' || @p0 || '%') AND (@p1 IS NULL OR Position LIKE '%' || @p1 || '%')"
             + " AND (@p2 IS NULL OR Business_Scope LIKE '%' || @p2 || '%')";
 
+        // 表不存在时建表，每个进程只在第一次使用时做一次
+        static Shop_Unit_GL()
+        {
+            Execute("CREATE TABLE IF NOT EXISTS Shop_Unit (numID INTEGER PRIMARY KEY AUTOINCREMENT, Unit TEXT NOT NULL,"
+                + " Unit_PY TEXT, Position TEXT, Business_Scope TEXT)");
+        }
+
         public static bool AddShopUnit(Shop_Unit shopUnit)
         {
             try
@@ -66,8 +73,6 @@ namespace ShopPrice.Models.BusinessModels
         {
             SqliteConnection conn = new SqliteConnection(ConfigurationManager.ConnectionStrings["ShopPrice"].ConnectionString);
             conn.Open();
-            Command(conn, "CREATE TABLE IF NOT EXISTS Shop_Unit (numID INTEGER PRIMARY KEY AUTOINCREMENT, Unit TEXT NOT NULL,"
-                + " Unit_PY TEXT, Position TEXT, Business_Scope TEXT)").ExecuteNonQuery();
             return conn;
         }
 
