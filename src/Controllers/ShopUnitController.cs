@@ -82,6 +82,7 @@ namespace ShopPrice.Controllers
             List<Shop_Unit> list = Shop_Unit_GL.GetListByPY(q);
             return Json(list, JsonRequestBehavior.AllowGet);
         }
+        [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Edit([Bind(Prefix = "E")] Shop_Unit shopUnit)
         {
             shopUnit.Unit_PY = pyHelper.GetFirstLetter(shopUnit.Unit);
@@ -89,6 +90,7 @@ namespace ShopPrice.Controllers
             return null;
         }
 
+        [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult Delete(int numID)
         {
             Shop_Unit_GL.Delete(numID);

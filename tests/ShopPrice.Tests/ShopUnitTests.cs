@@ -48,6 +48,7 @@ namespace ShopPrice.Tests
         public void EditStoresTheNewValuesAndInitials()
         {
             string id = Add("编辑前").Split('|')[4];
+            Assert.ThrowsAny<System.Exception>(() => site.Get("ShopUnit.mvc/Edit?E.numID=" + id + "&E.Unit=GET"));
             site.Post("ShopUnit.mvc/Edit", "E.numID", id, "E.Unit", "编辑后", "E.Position", "五楼", "E.Business_Scope", "家电");
             string page = site.LastPage();
             Assert.DoesNotContain("编辑前", page);
@@ -60,6 +61,8 @@ namespace ShopPrice.Tests
             string id = Add("删除我").Split('|')[4];
             string page = site.LastPage();
             Assert.Contains("data-ajax-method=\"Post\" data-ajax-success=\"location.reload()\" href=\"/ShopUnit.mvc/Delete?numID=" + id, page);
+            Assert.ThrowsAny<System.Exception>(() => site.Get("ShopUnit.mvc/Delete?numID=" + id));
+            Assert.Contains("删除我", site.LastPage());
             site.Post("ShopUnit.mvc/Delete?numID=" + id);
             Assert.DoesNotContain("删除我", site.LastPage());
         }
