@@ -32,7 +32,7 @@ namespace ShopPrice.Controllers
         {
                 int pagesize = 10;
                 int count;
-                PaginatedList<Shop_Unit> list = new PaginatedList<Shop_Unit>(Shop_Unit_GL.GetListShopUnit(null,null,null,pagesize,id??1,out count),id.HasValue?id.Value:1, 10, count);
+                PaginatedList<Shop_Unit> list = new PaginatedList<Shop_Unit>(Shop_Unit_GL.GetListShopUnit(null,null,null,pagesize,id??1,out count),id.HasValue?id.Value:1, pagesize, count);
                 return View(list);
         }
         /// <summary>
@@ -45,7 +45,6 @@ namespace ShopPrice.Controllers
         [AcceptVerbs(HttpVerbs.Post)]
         public ActionResult SearchUnit(string Unit, string Position, string Business_Scope,int? id)
         {
-            string position = Position;
             int count;
 
             if (TempData["Unit"] != null && Unit == null)
