@@ -20,7 +20,6 @@ public static class RenvevikPagerExtensions
         if (data.TotalCount == 0) return "";
         int startIndex = data.PageIndex - 5 >= 1 ? data.PageIndex - 5 : 1;
         int endIndex = data.TotalPages - startIndex > 9 ? startIndex + 9 : data.TotalPages;
-        RouteValueDictionary dic = valuedic == null ? new RouteValueDictionary() : valuedic;
         StringBuilder strbui = new StringBuilder();
         AjaxHelper ah = new AjaxHelper(html.ViewContext, html.ViewDataContainer);//全局实例化供无参数调用
         if (!string.IsNullOrEmpty(data.Filter))
